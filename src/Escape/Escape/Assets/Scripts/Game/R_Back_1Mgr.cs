@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class R_Back_1Mgr : RoomRootMgr
+{
+	public Button hintBtn1;
+
+	public Image tumamiImg;
+	public Image bookImg;
+	public Image doorImg;
+
+	public R_Init3_1_1Mgr rInit311Mgr;
+
+	// Use this for initialization
+	void Start()
+	{
+	}
+
+	//--------------------------------------------------
+	// 外のメソッドから呼び出されるアクション
+	//--------------------------------------------------
+	public override void changeAction()
+	{
+		if (mgr.flgDic["TUMAMI"] == 0)
+		{
+			tumamiImg.gameObject.SetActive(false);
+		}
+		else if (mgr.itemDic["TUMAMI"] == 0)
+		{
+			tumamiImg.gameObject.SetActive(true);
+		}
+		else
+		{
+			tumamiImg.gameObject.SetActive(false);
+		}
+
+		if (mgr.itemDic["KEY"] == 2)
+		{
+			doorImg.gameObject.SetActive(true);
+		}
+		else
+		{
+			doorImg.gameObject.SetActive(false);
+		}
+
+		if (mgr.itemDic["INIT_BOOK2"] == 0)
+		{
+			bookImg.gameObject.SetActive(false);
+		}
+		else
+		{
+			bookImg.gameObject.SetActive(true);
+		}
+
+		if (isHint)
+		{
+			setHintMode();
+		}
+	}
+
+	public override void pushEvent(string str)
+	{
+		rInit311Mgr.kbn = 1;
+		mgr.PushRoomBtn("INIT3_1_1");
+	}
+
+	//--------------------------------------------------
+	// ヒントアイテムの表示切り替え
+	//--------------------------------------------------
+	public override void setHintMode()
+	{
+		if (mgr.hintMode == 1)
+		{
+			hintBtn1.gameObject.SetActive(true);
+		}
+		else
+		{
+			hintBtn1.gameObject.SetActive(false);
+		}
+	}
+
+	//--------------------------------------------------
+	// ヒントボタン押下
+	//--------------------------------------------------
+	public void pushHintBtn(int index)
+	{
+	}
+
+	//--------------------------------------------------
+	// 毎フレーム実行
+	//--------------------------------------------------
+	void Update()
+	{
+	}
+}
