@@ -125,9 +125,9 @@ public class R_CenterA_3_1_1Mgr : RoomRootMgr
 		}
 		else if (index == 1)
 		{
-			if (mgr.hintDic["HINT_CB422"] == 0)
+			if (mgr.hintDic["HINT_CA311"] == 0)
 			{
-				mgr.showHintSp("ある数から2つの数字を引いてみましょう", "HINT_CB422");
+				mgr.showHintSp("ある数から2つの数字を引いてみましょう", "HINT_CA311");
 			}
 			else
 			{
