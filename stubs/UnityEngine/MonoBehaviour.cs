@@ -85,7 +85,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float)EngineLoop.now; } }
 	}
 
 	// エンジンのフレーム処理（ホストが呼ぶ）

@@ -47,17 +47,14 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
 			EngineLoop.report("sound " + gameObject.name);
 		}
 
+		// 音を出す装置はないので、止めるものもない
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
