@@ -108,9 +108,10 @@ public static class SceneBuilder
 				//	ダイヤルのボタンは文字と同じ数
 				if (!arrayLengths.TryGetValue(typeName + "." + (field.Name == "btns" ? "inputImgs" : field.Name), out length)) length = field.Name == "inputSps" ? 10 : 5;
 				Array list = Array.CreateInstance(element, length);
+				string[] names = script is SoundMgr ? soundNames() : null;
 				for (int i = 0; i < length; i++)
 				{
-					list.SetValue(placeholder(element, script is SoundMgr ? soundNames()[i] : field.Name + "[" + i + "]", parent, made), i);
+					list.SetValue(placeholder(element, names != null ? names[i] : field.Name + "[" + i + "]", parent, made), i);
 				}
 				field.SetValue(script, list);
 			}
