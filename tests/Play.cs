@@ -12,13 +12,11 @@ using Xunit;
 public sealed class Play : IDisposable
 {
 	public readonly List<string> events = new List<string>();
-	public readonly string folder;
 
 	public Play(string sceneName = "GameScene", string folder = null)
 	{
-		this.folder = folder ?? Directory.CreateTempSubdirectory("escape").FullName;
 		EngineLoop.report = events.Add;
-		SceneBuilder.start(sceneName, this.folder);
+		SceneBuilder.start(sceneName, folder ?? newFolder());
 	}
 
 	public static string newFolder()
