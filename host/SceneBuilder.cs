@@ -26,6 +26,9 @@ public static class SceneBuilder
 		{ "Ending3Mgr.tweetBtnText", "endObj" }
 	};
 
+	//	隠れて始まるもの：ヒントボタンのほか、この表のもの
+	private static readonly string[] hiddenFields = { "R_CenterB_4_2_2Mgr.keyImg", "R_CenterB_4_2_3Mgr.popupObj", "R_Init2_1_1Mgr.bookImgs" };
+
 	public static List<MonoBehaviour> scene = new List<MonoBehaviour>();
 
 	//	シーンのスクリプト（読み込みの順）。ないシーンは null
@@ -99,9 +102,10 @@ public static class SceneBuilder
 				parents.TryGetValue(typeName + "." + field.Name, out parentName);
 				parentName = parentName ?? made.Keys.FirstOrDefault(k => k.EndsWith("Obj") && k != field.Name && field.Name.StartsWith(k.Substring(0, k.Length - 3)));
 				GameObject parent = parentName == null ? script.gameObject : made[parentName];
+				bool shown = !field.Name.StartsWith("hintBtn") && !hiddenFields.Contains(typeName + "." + field.Name);
 				if (!type.IsArray)
 				{
-					field.SetValue(script, placeholder(element, field.Name, parent, made));
+					field.SetValue(script, placeholder(element, field.Name, parent, made, shown));
 					continue;
 				}
 				int length;
@@ -111,7 +115,7 @@ public static class SceneBuilder
 				string[] names = script is SoundMgr ? soundNames() : null;
 				for (int i = 0; i < length; i++)
 				{
-					list.SetValue(placeholder(element, names != null ? names[i] : field.Name + "[" + i + "]", parent, made), i);
+					list.SetValue(placeholder(element, names != null ? names[i] : field.Name + "[" + i + "]", parent, made, shown), i);
 				}
 				field.SetValue(script, list);
 			}
@@ -127,12 +131,12 @@ public static class SceneBuilder
 		}
 	}
 
-	//	空の部品：スプライトは名前だけ、ほかはオブジェクト（と部品）。ヒントボタンは隠れて始まる
-	private static UnityEngine.Object placeholder(Type type, string name, GameObject parent, Dictionary<string, GameObject> made)
+	//	空の部品：スプライトは名前だけ、ほかはオブジェクト（と部品）
+	private static UnityEngine.Object placeholder(Type type, string name, GameObject parent, Dictionary<string, GameObject> made, bool shown)
 	{
 		if (type == typeof(Sprite)) return new Sprite { name = name };
 		GameObject obj = new GameObject(name, parent);
-		obj.SetActive(!name.StartsWith("hintBtn"));
+		obj.SetActive(shown);
 		made[name] = obj;
 		return type == typeof(GameObject) ? obj : obj.AddComponent(type);
 	}

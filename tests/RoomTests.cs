@@ -55,8 +55,10 @@ public class RoomTests
 		Assert.Equal(new[] { "INIT_BOOK1", "INIT2_BA", "INIT2_BB", "INIT2_BC", "INIT2_BD", "INIT2_BE" }, play.bar());
 
 		play.room("INIT2_1_1");
+		Assert.DoesNotContain(slots.bookImgs, play.shown);
 		play.select("INIT2_BB");
 		play.ev("R_Init2_1_1Mgr", "0");
+		Assert.True(play.shown(slots.bookImgs[0]));
 		play.select("INIT2_BA");
 		play.ev("R_Init2_1_1Mgr", "0");
 		Assert.Equal("bookSps[1]", slots.bookSubImgs[0].sprite.name);
@@ -401,6 +403,8 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		LastMgr last = play.script<LastMgr>();
+		play.room("CENTERB_4_2_2");
+		Assert.False(play.shown(play.script<R_CenterB_4_2_2Mgr>().keyImg));
 		play.mgr.updateValue("CARD", 2);
 		play.room("SOSA_2_1_1");
 		Assert.False(play.shown(last));
@@ -425,6 +429,7 @@ public class RoomTests
 		play.room("CENTERB_4");
 		Assert.False(play.shown(play.script<R_CenterB_4Mgr>().butuzouImg));
 		play.room("CENTERB_4_2_2");
+		Assert.True(play.shown(play.script<R_CenterB_4_2_2Mgr>().keyImg));
 		play.ev("R_CenterB_4_2_2Mgr", "KEY");
 		Assert.Equal(1, play.mgr.itemDic["KEY"]);
 	}
@@ -451,6 +456,7 @@ public class RoomTests
 		using Play play = new Play();
 		R_CenterB_4_2_3Mgr magazine = play.script<R_CenterB_4_2_3Mgr>();
 		play.room("CENTERB_4_2_3");
+		Assert.False(magazine.popupObj.activeSelf);
 		play.ev("R_CenterB_4_2_3Mgr", "PLANE");
 		Assert.True(magazine.popupObj.activeSelf);
 		Assert.Equal("「脱出ゲーム パパの飛行機模型」", magazine.appTitleText.text);
