@@ -18,11 +18,11 @@ public static class SceneBuilder
 		{ "SoundMgr.seList", soundNames().Length }
 	};
 
-	//	親子関係：xxxObj の中に xxx で始まるもの。ほかはこの表のとおり、なければスクリプトのオブジェクトの子
+	//	親子関係：xxxObj の中に xxx で始まるもの。ほかはこの表のとおり（親が配列なら i 番目は親の i 番目の子）、なければスクリプトのオブジェクトの子
 	private static readonly Dictionary<string, string> parents = new Dictionary<string, string> {
 		{ "R_Kakusi_1Mgr.messageText", "fadeImg" }, { "R_Kakusi_1Mgr.closeObj", "fadeImg" },
 		{ "R_CenterB_2_3Mgr.isyoBtnLabel", "isyoBtn" }, { "R_CenterB_4_2_3Mgr.appTitleText", "popupObj" },
-		{ "R_Init1_2Mgr.upSubImg", "upImg" },
+		{ "R_Init1_2Mgr.upSubImg", "upImg" }, { "R_Init2_1_1Mgr.bookSubImgs", "bookImgs" },
 		{ "Ending3Mgr.tweetBtnText", "endObj" }
 	};
 
@@ -101,7 +101,7 @@ public static class SceneBuilder
 				string parentName;
 				parents.TryGetValue(typeName + "." + field.Name, out parentName);
 				parentName = parentName ?? made.Keys.FirstOrDefault(k => k.EndsWith("Obj") && k != field.Name && field.Name.StartsWith(k.Substring(0, k.Length - 3)));
-				GameObject parent = parentName == null ? script.gameObject : made[parentName];
+				GameObject parent = parentName == null ? script.gameObject : made.GetValueOrDefault(parentName);
 				bool shown = !field.Name.StartsWith("hintBtn") && !hiddenFields.Contains(typeName + "." + field.Name);
 				if (!type.IsArray)
 				{
@@ -115,7 +115,7 @@ public static class SceneBuilder
 				string[] names = script is SoundMgr ? soundNames() : null;
 				for (int i = 0; i < length; i++)
 				{
-					list.SetValue(placeholder(element, names != null ? names[i] : field.Name + "[" + i + "]", parent, made, shown), i);
+					list.SetValue(placeholder(element, names != null ? names[i] : field.Name + "[" + i + "]", parent ?? made[parentName + "[" + i + "]"], made, shown), i);
 				}
 				field.SetValue(script, list);
 			}

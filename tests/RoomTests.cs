@@ -56,6 +56,7 @@ public class RoomTests
 
 		play.room("INIT2_1_1");
 		Assert.DoesNotContain(slots.bookImgs, play.shown);
+		Assert.DoesNotContain(slots.bookSubImgs, play.shown);
 		play.select("INIT2_BB");
 		play.ev("R_Init2_1_1Mgr", "0");
 		Assert.True(play.shown(slots.bookImgs[0]));
@@ -66,7 +67,7 @@ public class RoomTests
 		Assert.Equal(new[] { "INIT_BOOK1", "INIT2_BC", "INIT2_BD", "INIT2_BE" }, play.bar());
 		play.ev("R_Init2_1_1Mgr", "RESET");
 		Assert.Equal(6, play.bar().Length);
-		Assert.False(play.shown(slots.bookImgs[0]));
+		Assert.False(play.shown(slots.bookSubImgs[0]));
 
 		play.select("INIT2_BE");
 		play.ev("R_Init2_1_1Mgr", "0");
