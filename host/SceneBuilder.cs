@@ -105,7 +105,7 @@ public static class SceneBuilder
 				bool shown = !field.Name.StartsWith("hintBtn") && !hiddenFields.Contains(typeName + "." + field.Name);
 				if (!type.IsArray)
 				{
-					field.SetValue(script, placeholder(element, field.Name, parent, made, shown));
+					field.SetValue(script, placeholder(element, field.Name, parent ?? made[parentName], made, shown));
 					continue;
 				}
 				int length;
