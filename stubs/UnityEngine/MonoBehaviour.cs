@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): scripts, coroutines and game time.
 // The life cycle runs as the engine runs it: Awake the first time the object is active in the hierarchy,
-// OnEnable each time it becomes active, Start once before the first Update, Update each frame while active.
+// OnEnable each time it becomes active, Start once before the first Update, Update each frame while active,
+// OnDestroy when the scene is replaced.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Behaviour
 	{
-		private bool awoken;
+		internal bool awoken;
 		internal bool started;
 		internal bool onNow;
 		internal readonly List<Coroutine> routines = new List<Coroutine>();
@@ -135,10 +136,14 @@ namespace UnityEngine
 			return true;
 		}
 
-		// シーンを入れ替える：前のシーンを捨てて、ホストが組み立てる
+		// シーンを入れ替える：前のシーンを捨てて（OnDestroy）、ホストが組み立てる
 		private static void loadScene(string sceneName)
 		{
 			SceneManager.pending = null;
+			foreach (MonoBehaviour behaviour in behaviours.ToArray())
+			{
+				if (behaviour.awoken) call(behaviour, "OnDestroy");
+			}
 			roots.Clear();
 			behaviours.Clear();
 			invokes.Clear();

@@ -376,4 +376,11 @@ public class Ending3Mgr : MonoBehaviour
 		/**次回広告を準備する*/
 		RequestInterstitial();
 	}
+
+	//画面が破棄される時は広告も破棄
+	void OnDestroy()
+	{
+		interstitial.OnAdClosed -= HandleAdClosed;
+		interstitial.Destroy();
+	}
 }

@@ -31,6 +31,7 @@ public class R_CenterB_4_1_2_1Mgr : RoomRootMgr {
 			for(int i=0;i<btns.Length;i++){
 				btns[i].gameObject.SetActive(false);
 			}
+			correctSubImg.gameObject.SetActive (true);
 			inputImgs[0].color = inputColors[4];
 			inputImgs[1].color = inputColors[0];
 			inputImgs[2].color = inputColors[2];

@@ -57,6 +57,7 @@ public class R_Init4_1Mgr : RoomRootMgr
 
 						upImg.gameObject.SetActive (false);
 						btns.gameObject.SetActive (true);
+						setHintMode ();
 				} else {
 
 
