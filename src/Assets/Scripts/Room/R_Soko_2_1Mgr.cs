@@ -52,7 +52,7 @@ public class R_Soko_2_1Mgr : RoomRootMgr
             if (mgr.isSelected("INIT_BOOK2"))
             {
                 mgr.soundMgr.playSE(SoundMgr.GAME_BOOK_PUT);
-                mgr.updateValue("INIT_BOOK2", 2); // [本::2] 溝にさす
+                mgr.updateValue("INIT_BOOK2", 2); // 溝にさす
                 StartCoroutine(bookAnime());
             }
             else

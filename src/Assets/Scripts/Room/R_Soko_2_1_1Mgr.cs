@@ -47,10 +47,6 @@ public class R_Soko_2_1_1Mgr : RoomRootMgr
         // 1と0のみ正解
         // 1・・・置いたもの
         // 0・・・置かれてないもの
-        // [文::7]
-        // [文::10]
-        // [文::19]
-        // [文::22]
         bool isOk = true;
         for (int i = 0; i < inputArray.Length; i++)
         {

@@ -48,14 +48,13 @@ public class R_Sosa_1Mgr : RoomRootMgr {
         if (mgr.flgDic["SOUSA_INIT"] == 0)
         {
             initFlg = true;
-            mgr.updateFlg("SOUSA_INIT",1); // [SOUSA::1]
+            mgr.updateFlg("SOUSA_INIT",1);
         }
         else
         {
             initFlg = false;
         }
 
-        // [UI&絵::1]
         if (mgr.itemDic["CARD"] == 0)
         {
             // キーカード未取得

@@ -73,7 +73,7 @@ public class R_Sosa_1_2_1Mgr : RoomRootMgr {
         {
             correctSubImg.gameObject.SetActive(false);
             mgr.showMessage("ロケットのほうで音がした");
-            mgr.updateFlg("SOUSA_TRUMP_BTN", 1); // [SOUSA_TRUMP_BTN::1]
+            mgr.updateFlg("SOUSA_TRUMP_BTN", 1);
             mgr.soundMgr.playSE(SoundMgr.GAME_ROCKET_OPEN);
             return;
         }
