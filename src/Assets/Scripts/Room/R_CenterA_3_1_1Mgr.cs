@@ -53,8 +53,8 @@ public class R_CenterA_3_1_1Mgr : RoomRootMgr
 		}
 		inputArray[index] = val;
 		inputImgs[index].sprite = inputSps[val];
-		string na = string.Format("{0}{1}{2}", inputArray[0], inputArray[1], inputArray[2]);
-		if (na == "986")
+		string ans = string.Format("{0}{1}{2}", inputArray[0], inputArray[1], inputArray[2]);
+		if (ans == "986")
 		{
 			mgr.soundMgr.playSE(SoundMgr.GAME_CORRECT);
 			StartCoroutine(correctAnime());

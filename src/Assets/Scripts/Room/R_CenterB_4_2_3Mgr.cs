@@ -46,13 +46,13 @@ public class R_CenterB_4_2_3Mgr : RoomRootMgr
             mgr.soundMgr.playSE(SoundMgr.GAME_CLICK);
             if (selected == 0)
             {
-                string w = "market://details?id=jp.dorrimex.apps.escape.papa";
-                Application.OpenURL(w);
+                string url = "market://details?id=jp.dorrimex.apps.escape.papa";
+                Application.OpenURL(url);
             }
             else
             {
-                string w = "market://details?id=jp.dorrimex.apps.numbersnake";
-                Application.OpenURL(w);
+                string url = "market://details?id=jp.dorrimex.apps.numbersnake";
+                Application.OpenURL(url);
             }
         }
         else if (str == "NO")
