@@ -321,9 +321,8 @@ public class Ending3Mgr : MonoBehaviour
 	yield return null;
 
 		string body = this.clearTimeStr  +  "で脱出成功！「学校の図書館からの脱出」https://share.example/schoollibrary  #脱出ゲーム";
-		string path = string.Empty;
 		string url = string.Empty;
-		path = Application.persistentDataPath + "/icon.png";
+		string path = Application.persistentDataPath + "/icon.png";
 		SocialConnector.Share(body, url, path);
 	}
 
