@@ -47,7 +47,7 @@ public class GameTests
 	{
 		using Play play = new Play();
 		play.room("CENTERA_3_1");
-		play.ev("R_CenterA_3_1Mgr", "0");
+		play.pushEvent("R_CenterA_3_1Mgr", "0");
 		Assert.Equal(new[] { "INIT_BOOK1", "KESIGOMU" }, play.bar());
 		Assert.False(play.shown(play.script<R_CenterA_3_1Mgr>().kesigomuImg));
 
@@ -56,18 +56,18 @@ public class GameTests
 		play.select("KESIGOMU");
 		Assert.False(play.mgr.isSelected("KESIGOMU"));
 		play.room("CENTERA_1_1");
-		play.ev("R_CenterA_1_1Mgr", "NOTE");
+		play.pushEvent("R_CenterA_1_1Mgr", "NOTE");
 		Assert.Equal(1, play.mgr.itemDic["KESIGOMU"]);
 
 		play.select("KESIGOMU");
-		play.ev("R_CenterA_1_1Mgr", "NOTE");
+		play.pushEvent("R_CenterA_1_1Mgr", "NOTE");
 		Assert.Equal(2, play.mgr.itemDic["KESIGOMU"]);
 		Assert.False(play.mgr.isSelected("KESIGOMU"));
 		Assert.Equal(new[] { "INIT_BOOK1" }, play.bar());
 
 		play.select("INIT_BOOK1");
 		play.room("BACK_1_1");
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Equal("鍵がかかっている", play.message);
 	}
 
@@ -116,11 +116,11 @@ public class GameTests
 		using Play play = new Play();
 		play.give("KEY");
 		play.room("BACK_1_1");
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Equal(2, play.mgr.itemDic["KEY"]);
 		Assert.True(play.shown(play.script<R_Back_1_1Mgr>().doorImg));
 		play.wait(3f);
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Contains("scene EndingScene", play.events);
 		Assert.Equal(3, PlayerPrefs.GetInt("GAME_TIME"));
 		Assert.Equal("脱出まで3秒", play.script<Ending3Mgr>().tweetBtnText.text);

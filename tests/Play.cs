@@ -36,7 +36,7 @@ public sealed class Play : IDisposable
 		SceneBuilder.tap(scriptName, methodName, arg);
 	}
 
-	public void ev(string scriptName, params string[] args)
+	public void pushEvent(string scriptName, params string[] args)
 	{
 		foreach (string arg in args)
 		{

@@ -6,10 +6,10 @@ public class RoomTests
 	public void Job09_ReturnedBook()
 	{
 		using Play play = new Play();
-		play.ev("R_Init1_1Mgr", "BOOK");
+		play.pushEvent("R_Init1_1Mgr", "BOOK");
 		Assert.Equal("とりあえず、本を返しておくか", play.message);
 		play.select("INIT_BOOK1");
-		play.ev("R_Init1_1Mgr", "BOOK");
+		play.pushEvent("R_Init1_1Mgr", "BOOK");
 		Assert.Equal("あれ、こんなシミあったっけ？", play.message);
 		Assert.True(play.shown(play.script<R_Init1_1Mgr>().bookImg));
 		play.wait(3f);
@@ -20,7 +20,7 @@ public class RoomTests
 		play.tap("GameMgr", "pushBackBtn");
 		Assert.Equal("BACK_1_1", play.nowRoom.gameObject.name);
 		play.room("INIT1_1");
-		play.ev("R_Init1_1Mgr", "BOOK");
+		play.pushEvent("R_Init1_1Mgr", "BOOK");
 		Assert.Equal(1, play.mgr.itemDic["INIT_BOOK2"]);
 	}
 
@@ -30,10 +30,10 @@ public class RoomTests
 		using Play play = new Play();
 		R_Init1_2Mgr shelf = play.script<R_Init1_2Mgr>();
 		play.room("INIT1_2");
-		play.ev("R_Init1_2Mgr", "2");
+		play.pushEvent("R_Init1_2Mgr", "2");
 		Assert.True(play.shown(shelf.upImg));
 		Assert.Equal("upSps[2]", shelf.upSubImg.sprite.name);
-		play.ev("R_Init1_2Mgr", "CLOSE");
+		play.pushEvent("R_Init1_2Mgr", "CLOSE");
 		Assert.False(play.shown(shelf.upImg));
 
 		play.room("INIT1_2_1");
@@ -51,26 +51,26 @@ public class RoomTests
 		using Play play = new Play();
 		R_Init2_1_1Mgr slots = play.script<R_Init2_1_1Mgr>();
 		play.room("INIT2_1");
-		play.ev("R_Init2_1Mgr", "LEFT");
+		play.pushEvent("R_Init2_1Mgr", "LEFT");
 		Assert.Equal(new[] { "INIT_BOOK1", "INIT2_BA", "INIT2_BB", "INIT2_BC", "INIT2_BD", "INIT2_BE" }, play.bar());
 
 		play.room("INIT2_1_1");
 		Assert.DoesNotContain(slots.bookImgs, play.shown);
 		Assert.DoesNotContain(slots.bookSubImgs, play.shown);
 		play.select("INIT2_BB");
-		play.ev("R_Init2_1_1Mgr", "0");
+		play.pushEvent("R_Init2_1_1Mgr", "0");
 		Assert.True(play.shown(slots.bookImgs[0]));
 		play.select("INIT2_BA");
-		play.ev("R_Init2_1_1Mgr", "0");
+		play.pushEvent("R_Init2_1_1Mgr", "0");
 		Assert.Equal("bookSps[1]", slots.bookSubImgs[0].sprite.name);
 		Assert.Equal("bookSps[5]", slots.bookSubImgs[1].sprite.name);
 		Assert.Equal(new[] { "INIT_BOOK1", "INIT2_BC", "INIT2_BD", "INIT2_BE" }, play.bar());
-		play.ev("R_Init2_1_1Mgr", "RESET");
+		play.pushEvent("R_Init2_1_1Mgr", "RESET");
 		Assert.Equal(6, play.bar().Length);
 		Assert.False(play.shown(slots.bookSubImgs[0]));
 
 		play.select("INIT2_BE");
-		play.ev("R_Init2_1_1Mgr", "0");
+		play.pushEvent("R_Init2_1_1Mgr", "0");
 		play.room("INIT2_1_2");
 		play.dial("R_Init2_1_2Mgr", "4692");
 		Assert.Equal("ヒーローか、無縁の言葉だ", play.message);
@@ -87,10 +87,10 @@ public class RoomTests
 		using Play play = new Play();
 		R_Init3_1Mgr shelf = play.script<R_Init3_1Mgr>();
 		play.room("INIT3_1");
-		play.ev("R_Init3_1Mgr", "1");
+		play.pushEvent("R_Init3_1Mgr", "1");
 		Assert.Equal("upSps[1]", shelf.upImg.sprite.name);
 		Assert.True(play.shown(shelf.upImg));
-		play.ev("R_Init3_1Mgr", "CLOSE", "INPUT");
+		play.pushEvent("R_Init3_1Mgr", "CLOSE", "INPUT");
 		Assert.Equal("INIT3_1_1", play.nowRoom.gameObject.name);
 		play.dial("R_Init3_1_1Mgr", "14023");
 		Assert.Equal(1, play.mgr.flgDic["INIT3_ANS"]);
@@ -106,10 +106,10 @@ public class RoomTests
 		R_Init4_1Mgr shelf = play.script<R_Init4_1Mgr>();
 		play.tap("GameMgr", "pushHintModeBtn");
 		play.room("INIT4_1");
-		play.ev("R_Init4_1Mgr", "1");
+		play.pushEvent("R_Init4_1Mgr", "1");
 		Assert.True(play.shown(shelf.upImg));
 		Assert.False(play.shown(shelf.hintBtn1));
-		play.ev("R_Init4_1Mgr", "CLOSE", "0");
+		play.pushEvent("R_Init4_1Mgr", "CLOSE", "0");
 		Assert.True(play.shown(shelf.hintBtn1));
 
 		play.room("INIT4_1_2");
@@ -125,7 +125,7 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("BACK_1");
-		play.ev("R_Back_1Mgr", "0");
+		play.pushEvent("R_Back_1Mgr", "0");
 		Assert.Equal("INIT3_1_1", play.nowRoom.gameObject.name);
 		play.dial("R_Init3_1_1Mgr", "14023");
 		Assert.Equal(0, play.mgr.flgDic["INIT3_ANS"]);
@@ -137,7 +137,7 @@ public class RoomTests
 		play.room("BACK_1");
 		Assert.True(play.shown(play.script<R_Back_1Mgr>().tumamiImg));
 		play.room("INIT3_1_1");
-		play.ev("R_Init3_1_1Mgr", "TUMAMI");
+		play.pushEvent("R_Init3_1_1Mgr", "TUMAMI");
 		Assert.Equal(1, play.mgr.itemDic["TUMAMI"]);
 		play.room("BACK_1");
 		Assert.False(play.shown(play.script<R_Back_1Mgr>().tumamiImg));
@@ -148,9 +148,9 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("CENTERA_3_1");
-		play.ev("R_CenterA_3_1Mgr", "0");
+		play.pushEvent("R_CenterA_3_1Mgr", "0");
 		play.room("CENTERA_1_1");
-		play.ev("R_CenterA_1_1Mgr", "PEN");
+		play.pushEvent("R_CenterA_1_1Mgr", "PEN");
 		Assert.Equal("シャーペンで書いたのかな", play.message);
 		play.room("CENTERA_3_1_1");
 		play.dial("R_CenterA_3_1_1Mgr", "986");
@@ -168,19 +168,19 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("CENTERB_2_1_1");
-		play.ev("R_CenterB_2_1_1Mgr", "0");
+		play.pushEvent("R_CenterB_2_1_1Mgr", "0");
 		Assert.Equal("紙パックがいっぱいだ", play.message);
 		play.room("SOKO_1");
 		Assert.Equal(1, play.mgr.flgDic["CAMERA_WATCH"]);
 		play.room("CENTERB_2_1_1");
-		play.ev("R_CenterB_2_1_1Mgr", "0");
+		play.pushEvent("R_CenterB_2_1_1Mgr", "0");
 		Assert.Equal(1, play.mgr.flgDic["BAKETU"]);
 		Assert.True(play.shown(play.script<R_CenterB_2_1_1Mgr>().baketuImg));
 
 		play.room("SOKO_1");
 		play.dial("R_Soko_1Mgr", "427");
 		play.wait(1f);
-		play.ev("R_Soko_1Mgr", "CAMERA");
+		play.pushEvent("R_Soko_1Mgr", "CAMERA");
 		Assert.Equal(1, play.mgr.itemDic["CAMERA"]);
 		Assert.False(play.shown(play.script<R_Soko_1Mgr>().cameraImg));
 	}
@@ -191,36 +191,36 @@ public class RoomTests
 		using Play play = new Play();
 		R_Kakusi_1Mgr shelf = play.script<R_Kakusi_1Mgr>();
 		play.room("SOSA_2");
-		play.ev("R_Sosa_2Mgr", "0");
+		play.pushEvent("R_Sosa_2Mgr", "0");
 		Assert.Equal(1, play.mgr.itemDic["CHAIR"]);
 
 		play.room("KAKUSI_1");
 		play.give("CAMERA");
-		play.ev("R_Kakusi_1Mgr", "0");
+		play.pushEvent("R_Kakusi_1Mgr", "0");
 		Assert.Equal(2, play.mgr.itemDic["CAMERA"]);
 		Assert.True(play.shown(shelf.fadeImg));
 		play.wait(2f);
 		Assert.True(play.shown(shelf.closeObj));
 		Assert.True(play.shown(play.mgr.blockObj));
-		play.ev("R_Kakusi_1Mgr", "CLOSE");
+		play.pushEvent("R_Kakusi_1Mgr", "CLOSE");
 		Assert.False(play.shown(shelf.fadeImg));
 		Assert.False(play.shown(play.mgr.blockObj));
 
 		play.room("KAKUSI");
-		play.ev("R_KakusiMgr", "0");
+		play.pushEvent("R_KakusiMgr", "0");
 		Assert.Equal("本が積まれている", play.message);
 		play.select("CHAIR");
-		play.ev("R_KakusiMgr", "0", "0");
+		play.pushEvent("R_KakusiMgr", "0", "0");
 		play.wait(1.2f);
 		Assert.Equal("かわいく撮れたかな", play.message);
 		Assert.Equal(1, play.mgr.flgDic["PHOTO"]);
 
 		play.room("KAKUSI_1");
-		play.ev("R_Kakusi_1Mgr", "0");
+		play.pushEvent("R_Kakusi_1Mgr", "0");
 		Assert.Equal(1, play.mgr.itemDic["PHOTO"]);
 		play.room("CENTERB_2_1_2");
 		play.select("PHOTO");
-		play.ev("R_CenterB_2_1_2Mgr", "PHOTO");
+		play.pushEvent("R_CenterB_2_1_2Mgr", "PHOTO");
 		Assert.Equal(2, play.mgr.itemDic["PHOTO"]);
 		Assert.True(play.shown(play.script<R_CenterB_2_1_2Mgr>().photoImg));
 	}
@@ -231,32 +231,32 @@ public class RoomTests
 		using Play play = new Play();
 		R_CenterB_3_1Mgr tv = play.script<R_CenterB_3_1Mgr>();
 		play.room("CENTERB_2_1_2");
-		play.ev("R_CenterB_2_1_2Mgr", "DENGEN");
+		play.pushEvent("R_CenterB_2_1_2Mgr", "DENGEN");
 		Assert.Equal(1, play.mgr.itemDic["DENGEN"]);
 
 		play.room("CENTERB_3_1");
-		play.ev("R_CenterB_3_1Mgr", "SOUSA");
+		play.pushEvent("R_CenterB_3_1Mgr", "SOUSA");
 		Assert.Equal("電源ボタンがない！", play.message);
 		play.select("DENGEN");
-		play.ev("R_CenterB_3_1Mgr", "SOUSA");
+		play.pushEvent("R_CenterB_3_1Mgr", "SOUSA");
 		Assert.Equal("えっ、本当に隕石が！！", play.message);
 		Assert.Equal("scNews1Sp", tv.screenImg.sprite.name);
 		play.wait(4f);
 		Assert.Equal("scAngoSp", tv.screenImg.sprite.name);
 		Assert.Equal("勝手に切り替わった！", play.message);
-		play.ev("R_CenterB_3_1Mgr", "ANGO");
+		play.pushEvent("R_CenterB_3_1Mgr", "ANGO");
 		Assert.True(play.shown(tv.angoImg));
-		play.ev("R_CenterB_3_1Mgr", "CLOSE");
+		play.pushEvent("R_CenterB_3_1Mgr", "CLOSE");
 		Assert.False(play.shown(tv.angoImg));
 
-		play.ev("R_CenterB_3_1Mgr", "SOUSA");
+		play.pushEvent("R_CenterB_3_1Mgr", "SOUSA");
 		Assert.Equal("チャンネルのつまみがない!", play.message);
 		play.give("TUMAMI");
-		play.ev("R_CenterB_3_1Mgr", "SOUSA");
+		play.pushEvent("R_CenterB_3_1Mgr", "SOUSA");
 		Assert.True(play.shown(tv.channelObj));
-		play.ev("R_CenterB_3_1Mgr", "PRE");
+		play.pushEvent("R_CenterB_3_1Mgr", "PRE");
 		Assert.Equal("channelSps[4]", tv.screenImg.sprite.name);
-		play.ev("R_CenterB_3_1Mgr", "NEXT", "NEXT");
+		play.pushEvent("R_CenterB_3_1Mgr", "NEXT", "NEXT");
 		Assert.Equal("channelSps[1]", tv.screenImg.sprite.name);
 	}
 
@@ -265,13 +265,13 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("CENTERB_4_1_2");
-		play.ev("R_CenterB_4_1_2Mgr", "POSTER");
+		play.pushEvent("R_CenterB_4_1_2Mgr", "POSTER");
 		Assert.Equal(1, play.mgr.flgDic["POSTER"]);
-		play.ev("R_CenterB_4_1_2Mgr", "URA");
+		play.pushEvent("R_CenterB_4_1_2Mgr", "URA");
 		Assert.Equal("なんだろう", play.message);
 
 		play.room("CENTERB_3");
-		play.ev("R_CenterB_3Mgr", "DOOR");
+		play.pushEvent("R_CenterB_3Mgr", "DOOR");
 		Assert.Equal("ドアにロックがかかっている", play.message);
 		play.room("CENTERB_4_1_2_1");
 		play.dial("R_CenterB_4_1_2_1Mgr", "40213");
@@ -290,11 +290,11 @@ public class RoomTests
 		play.tap("R_CenterB_4_2_2Mgr", "pointerDown", "LEFT");
 		Assert.Equal("押しても反応がない", play.message);
 		play.room("CENTERB_4_2_1");
-		play.ev("R_CenterB_4_2_1Mgr", "PEN");
+		play.pushEvent("R_CenterB_4_2_1Mgr", "PEN");
 		Assert.Equal("ん～抜けない・・・", play.message);
 
 		play.room("SOSA_1_1");
-		play.ev("R_Sosa_1_1Mgr", "CARD");
+		play.pushEvent("R_Sosa_1_1Mgr", "CARD");
 		Assert.Equal(1, play.mgr.itemDic["CARD"]);
 		play.room("CENTERB_4_2_2");
 		foreach (string side in new[] { "LEFT", "RIGHT", "RIGHT", "RIGHT", "LEFT" })
@@ -306,7 +306,7 @@ public class RoomTests
 		Assert.Equal(2, play.mgr.itemDic["CARD"]);
 		Assert.Equal("上のほうでなにか音がした", play.message);
 		play.room("CENTERB_4_2_1");
-		play.ev("R_CenterB_4_2_1Mgr", "PEN");
+		play.pushEvent("R_CenterB_4_2_1Mgr", "PEN");
 		Assert.Equal(1, play.mgr.itemDic["GOLD_PEN"]);
 	}
 
@@ -317,23 +317,23 @@ public class RoomTests
 		R_CenterB_2_3Mgr will = play.script<R_CenterB_2_3Mgr>();
 		play.room("CENTERB_2_3");
 		play.give("GOLD_PEN");
-		play.ev("R_CenterB_2_3Mgr", "NOTE");
+		play.pushEvent("R_CenterB_2_3Mgr", "NOTE");
 		Assert.True(will.isyoObj.activeSelf);
 		play.wait(1.5f);
 		Assert.True(will.isyoBtn.activeSelf);
-		play.ev("R_CenterB_2_3Mgr", "NEXT");
+		play.pushEvent("R_CenterB_2_3Mgr", "NEXT");
 		Assert.Equal("閉じる", will.isyoBtnLabel.text);
 		play.wait(7f);
 		Assert.Equal(1f, will.isyoTexts[4].color.a);
 		Assert.True(will.isyoBtn.activeSelf);
-		play.ev("R_CenterB_2_3Mgr", "NEXT");
+		play.pushEvent("R_CenterB_2_3Mgr", "NEXT");
 		Assert.False(will.isyoObj.activeSelf);
 		Assert.False(play.shown(play.mgr.blockObj));
 
-		play.ev("R_CenterB_2_3Mgr", "CARD");
+		play.pushEvent("R_CenterB_2_3Mgr", "CARD");
 		play.room("CENTERB_2_1_3");
 		play.select("GOLD_CARD");
-		play.ev("R_CenterB_2_1_3Mgr", "0");
+		play.pushEvent("R_CenterB_2_1_3Mgr", "0");
 		Assert.Equal(2, play.mgr.itemDic["GOLD_CARD"]);
 		play.wait(5f);
 		Assert.Equal("CENTERB_2_1", play.nowRoom.gameObject.name);
@@ -345,20 +345,20 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("SOKO_2_1");
-		play.ev("R_Soko_2_1Mgr", "UP");
+		play.pushEvent("R_Soko_2_1Mgr", "UP");
 		Assert.Equal("なにも反応がない", play.message);
-		play.ev("R_Soko_2_1Mgr", "DOWN");
+		play.pushEvent("R_Soko_2_1Mgr", "DOWN");
 		Assert.Equal("なにか溝がある", play.message);
 		play.give("INIT_BOOK2");
-		play.ev("R_Soko_2_1Mgr", "DOWN");
+		play.pushEvent("R_Soko_2_1Mgr", "DOWN");
 		Assert.Equal(2, play.mgr.itemDic["INIT_BOOK2"]);
 		play.wait(2f);
 		Assert.True(play.shown(play.script<R_Soko_2_1Mgr>().upRoomBtn));
 
 		play.room("SOKO_2_1_1");
-		play.ev("R_Soko_2_1_1Mgr", "7", "10", "19", "3", "22");
+		play.pushEvent("R_Soko_2_1_1Mgr", "7", "10", "19", "3", "22");
 		Assert.Equal(0, play.mgr.flgDic["SOUSA_DOOR"]);
-		play.ev("R_Soko_2_1_1Mgr", "3");
+		play.pushEvent("R_Soko_2_1_1Mgr", "3");
 		Assert.Equal(1, play.mgr.flgDic["SOUSA_DOOR"]);
 		play.wait(1f);
 		Assert.Equal("SOKO_2", play.nowRoom.gameObject.name);
@@ -386,13 +386,13 @@ public class RoomTests
 		play.wait(0.75f);
 		Assert.Equal("raderSps[1]", play.script<R_Sosa_1_1Mgr>().raderImg.sprite.name);
 		play.room("SOSA_2_1");
-		play.ev("R_Sosa_2_1Mgr", "DOOR");
+		play.pushEvent("R_Sosa_2_1Mgr", "DOOR");
 		Assert.Equal("ロックされている", play.message);
 		play.room("SOSA_1_2_1");
 		play.dial("R_Sosa_1_2_1Mgr", "1624");
 		Assert.Equal(1, play.mgr.flgDic["SOUSA_TRUMP"]);
 		play.wait(1f);
-		play.ev("R_Sosa_1_2_1Mgr", "BTN");
+		play.pushEvent("R_Sosa_1_2_1Mgr", "BTN");
 		Assert.Equal(1, play.mgr.flgDic["SOUSA_TRUMP_BTN"]);
 		Assert.Equal("ロケットのほうで音がした", play.message);
 		play.room("SOSA_2_1");
@@ -409,7 +409,7 @@ public class RoomTests
 		play.mgr.updateValue("CARD", 2);
 		play.room("SOSA_2_1_1");
 		Assert.False(play.shown(last));
-		play.ev("R_Sosa_2_1_1Mgr", "ROCKET");
+		play.pushEvent("R_Sosa_2_1_1Mgr", "ROCKET");
 		Assert.True(play.shown(last));
 		Assert.True(play.shown(play.mgr.blockObj));
 		play.wait(19f);
@@ -431,7 +431,7 @@ public class RoomTests
 		Assert.False(play.shown(play.script<R_CenterB_4Mgr>().butuzouImg));
 		play.room("CENTERB_4_2_2");
 		Assert.True(play.shown(play.script<R_CenterB_4_2_2Mgr>().keyImg));
-		play.ev("R_CenterB_4_2_2Mgr", "KEY");
+		play.pushEvent("R_CenterB_4_2_2Mgr", "KEY");
 		Assert.Equal(1, play.mgr.itemDic["KEY"]);
 	}
 
@@ -440,14 +440,14 @@ public class RoomTests
 	{
 		using Play play = new Play();
 		play.room("BACK_1_1");
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Equal("鍵がかかっている", play.message);
 		Assert.Equal(0, play.mgr.itemDic["KEY"]);
 		play.give("KEY");
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Contains("sound GAME_DOOR", play.events);
 		Assert.DoesNotContain("scene EndingScene", play.events);
-		play.ev("R_Back_1_1Mgr", "DOOR");
+		play.pushEvent("R_Back_1_1Mgr", "DOOR");
 		Assert.Contains("scene EndingScene", play.events);
 	}
 
@@ -458,16 +458,16 @@ public class RoomTests
 		R_CenterB_4_2_3Mgr magazine = play.script<R_CenterB_4_2_3Mgr>();
 		play.room("CENTERB_4_2_3");
 		Assert.False(magazine.popupObj.activeSelf);
-		play.ev("R_CenterB_4_2_3Mgr", "PLANE");
+		play.pushEvent("R_CenterB_4_2_3Mgr", "PLANE");
 		Assert.True(magazine.popupObj.activeSelf);
 		Assert.Equal("「脱出ゲーム パパの飛行機模型」", magazine.appTitleText.text);
-		play.ev("R_CenterB_4_2_3Mgr", "YES", "NO");
+		play.pushEvent("R_CenterB_4_2_3Mgr", "YES", "NO");
 		Assert.Contains("url market://details?id=jp.dorrimex.apps.escape.papa", play.events);
 		Assert.False(magazine.popupObj.activeSelf);
-		play.ev("R_CenterB_4_2_3Mgr", "PUZZLE", "YES");
+		play.pushEvent("R_CenterB_4_2_3Mgr", "PUZZLE", "YES");
 		Assert.Equal("「脳トレパズル：ナンバースネイク」", magazine.appTitleText.text);
 		Assert.Contains("url market://details?id=jp.dorrimex.apps.numbersnake", play.events);
-		play.ev("R_CenterB_4_2_3Mgr", "TITLE");
+		play.pushEvent("R_CenterB_4_2_3Mgr", "TITLE");
 		Assert.Equal("12月号って去年のかな", play.message);
 	}
 
@@ -488,7 +488,7 @@ public class RoomTests
 		foreach (string[] line in lines)
 		{
 			play.room(line[0]);
-			play.ev(line[1], line[2]);
+			play.pushEvent(line[1], line[2]);
 			Assert.Equal(line[3], play.message);
 		}
 
